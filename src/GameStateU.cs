@@ -1,0 +1,13 @@
+using UnityEngine;
+
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+/// <summary>
+/// Same three states as GameStateS.
+/// </summary>
+public enum GameStateU
+{
+    StandBy,
+    Playing,
+    Ended
+}
