@@ -32,7 +32,7 @@ public class MoverFondo : MonoBehaviour
     {
         // Standby waits for the first click, then switches on the UI, animation, spawners and
         // speed-up all in this one frame.
-        if (gameState == GameState.Standby &&
+        if (gameState == GameState.StandBy &&
             Input.GetMouseButtonDown(0))
         {
             gameState = GameState.Playing;

@@ -32,7 +32,7 @@ public class MoverFondo4 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (gameState == GameStateT.Standby &&
+        if (gameState == GameStateT.StandBy &&
             Input.GetMouseButtonDown(0))
         {
             gameState = GameStateT.Playing;
@@ -59,12 +59,11 @@ public class MoverFondo4 : MonoBehaviour
                 0f,
                 1f, 1f);
 
-            // The Playing branch never calls cambiarNivel, so reaching 10 points does not advance
-            // this level from Update.
             ground.uvRect = new Rect(
                 ground.uvRect.x + velocity * 1.2f,
                 0f,
                 1f, 1f);
+            cambiarNivel();
 
         }
         else if (gameState == GameStateT.Ended &&

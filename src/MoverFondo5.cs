@@ -32,7 +32,7 @@ public class MoverFondo5 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (gameState == GameStateU.Standby &&
+        if (gameState == GameStateU.StandBy &&
             Input.GetMouseButtonDown(0))
         {
             // Seven generators start together; their own first-spawn delays stagger when each one
@@ -96,17 +96,13 @@ public class MoverFondo5 : MonoBehaviour
         return SceneManager.GetActiveScene().buildIndex;
     }
 
-    /// <summary>
-    /// Unlike the other levels, time scale is not reset here, so any speed-up stays in effect after
-    /// the scene changes.
-    /// </summary>
     public void cambiarNivel()
     {
         if (points == 25)
         {
             // Loads the next build index; the last scene in the build has no next scene to load.
             SceneManager.LoadScene(escenaActual() + 1);
-
+            ResetTimeScale();
         }
     }
 

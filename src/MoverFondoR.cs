@@ -33,7 +33,7 @@ public class MoverFondoR : MonoBehaviour
     {
         // The first click leaves Standby and starts the UI, run animation, all four generators and
         // the timed speed-up.
-        if (gameState == GameStateR.Standby &&
+        if (gameState == GameStateR.StandBy &&
             Input.GetMouseButtonDown(0))
         {
             gameState = GameStateR.Playing;

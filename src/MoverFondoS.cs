@@ -106,6 +106,7 @@ public class MoverFondoS : MonoBehaviour
             // level order.
             SceneManager.LoadScene(escenaActual()+1);
             player.SendMessage("UpdateState", "playerrun");
+            ResetTimeScale();
         }
     }
     public void regresar()

@@ -25,7 +25,7 @@ public class Parte1 : MonoBehaviour
             return SceneManager.GetActiveScene().buildIndex;
         }
         // This branch is empty, so a Standby state would ignore clicks entirely.
-        if (gameState==GameStateUS1.Standby)
+        if (gameState==GameStateUS1.StandBy)
         {
         }
         else if (gameState == GameStateUS1.Playing && Input.GetMouseButtonDown(0))
